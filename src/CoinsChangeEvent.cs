@@ -1,0 +1,4 @@
+/// <summary>
+/// Carries no data, so listeners read the current coins themselves.
+/// </summary>
+public class CoinsChangeEvent : GameEvent {}

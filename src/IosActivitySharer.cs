@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members. Attaching it adds no behaviour.
+/// </summary>
+public class IosActivitySharer : MonoBehaviour {
+}
