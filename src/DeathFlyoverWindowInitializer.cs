@@ -7,6 +7,11 @@ public class DeathFlyoverWindowInitializer : WindowInitializer {
   public ActionBase PostAnimationAction;
   public float WaitTime = 2f;
 
+  public override void Initialize() {
+    DeathFlyoverAnimator.Initialize(DudeDeathController.Instance.PlayerTransform, PostAnimationAction.Act);
+    StartCoroutine(WaitThenAnimate());
+  }
+
   /// <summary>
   /// Delays the flyover by WaitTime, which is 2 s by default.
   /// </summary>

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AccelerometerAdapter : MonoBehaviour {
+    public Vector3 Input {
+        get { return UnityEngine.Input.acceleration; }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Character : MonoBehaviour {
+    public string RunSpritePrefix;
+    public string DieSpritePrefix;
+    public string WinSpritePrefix;
+    public string SlowSpritePrefix;
+}

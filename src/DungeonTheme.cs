@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class DungeonTheme {
+    public Material Ground;
+    public GameObject DecorPrefab;
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class EnemyCollisionController : MonoBehaviour {
+    /// <summary>
+    /// The enemy dies and is counted.
+    /// </summary>
+    public void Hit() {
+        GameStatistics.EnemiesKilledCount++;
+        Destroy(gameObject);
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Base of every event raised through Events.
+/// </summary>
+public class GameEvent {}

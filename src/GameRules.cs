@@ -1,0 +1,7 @@
+using System;
+
+[Serializable]
+public class GameRules {
+    public Dungeon CurrentDungeon;
+    public Level CurrentLevel;
+}

@@ -1,0 +1,6 @@
+public enum ModifierType {
+    CoinVacuumRadius,
+    HitAbsorbing,
+    Fireproof,
+    FireWeapon
+}
