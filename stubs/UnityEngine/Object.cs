@@ -28,6 +28,13 @@ namespace UnityEngine {
 
     public override int GetHashCode() { return RuntimeHelpers.GetHashCode(this); }
 
+    /// <summary>
+    /// The components of type T on the active objects of the loaded scene.
+    /// </summary>
+    public static T[] FindObjectsOfType<T>() where T : Object {
+      return Host.objects.Where(o => o.InScene && o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
+    }
+
     public static void Destroy(Object obj) { Destroy(obj, 0f); }
 
     public static void Destroy(Object obj, float seconds) {
