@@ -16,7 +16,6 @@ namespace UnityEngine {
       colors = new Dictionary<string, Color>(source.colors);
     }
 
-    public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
     public void SetColor(string property, Color color) { colors[property] = color; }
     public Color GetColor(string property) { return colors.TryGetValue(property, out Color c) ? c : Color.white; }
   }
@@ -113,10 +112,6 @@ namespace UnityEngine {
     public static void LoadLevel(string name) { Host.LoadLevel(name); }
 
     public static void CaptureScreenshot(string fileName) { CapturedScreenshots.Add(fileName); }
-  }
-
-  public static class Debug {
-    public static void Log(object message) { Console.WriteLine(message); }
   }
 
   public class WaitForSeconds {

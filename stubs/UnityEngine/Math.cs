@@ -6,7 +6,6 @@ namespace UnityEngine {
     public float x, y, z;
 
     public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-    public Vector3(float x, float y) : this(x, y, 0) {}
 
     public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
     public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -45,7 +44,6 @@ namespace UnityEngine {
 
     public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-    public static Vector2 zero { get { return new Vector2(0, 0); } }
     public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
     public override string ToString() { return string.Format("({0:F1}, {1:F1})", x, y); }
   }
@@ -66,29 +64,15 @@ namespace UnityEngine {
   }
 
   public static class Mathf {
-    public const float PI = (float)Math.PI;
-
     public static float Clamp(float value, float min, float max) { return Math.Min(Math.Max(value, min), max); }
-    public static int Clamp(int value, int min, int max) { return Math.Min(Math.Max(value, min), max); }
     public static float Clamp01(float value) { return Clamp(value, 0, 1); }
     public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-    public static float Abs(float value) { return Math.Abs(value); }
     public static float Min(float a, float b) { return Math.Min(a, b); }
     public static float Max(float a, float b) { return Math.Max(a, b); }
-    public static float Sin(float f) { return (float)Math.Sin(f); }
-    public static float Cos(float f) { return (float)Math.Cos(f); }
-    public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-    public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-    public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
-    public static float MoveTowards(float current, float target, float maxDelta) {
-      return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
-    }
   }
 
   public static class Random {
     private static System.Random random = new System.Random();
-
-    public static int seed { set { random = new System.Random(value); } }
 
     public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
 

@@ -33,8 +33,6 @@ namespace UnityEngine {
 
     internal Transform Root { get { return parentTransform == null ? this : parentTransform.Root; } }
 
-    public void SetParent(Transform newParent) { parent = newParent; }
-
     public Vector3 TransformPoint(Vector3 point) { return position + point; }
 
     public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
