@@ -14,10 +14,14 @@ public class LabelFader : MonoBehaviour {
     }
 
     private void FadeTo(float alpha) {
-        iTween.ValueTo(gameObject, new Hashtable {
-            {"from", UILabel.alpha}, {"to", alpha}, {"time", FadeTime}, {"easetype", iTween.EaseType.linear},
-            {"onupdate", "SetAlpha"}, {"onupdatetarget", gameObject}
-        });
+        Hashtable parameters = new Hashtable();
+        parameters.Add("from", UILabel.alpha);
+        parameters.Add("to", alpha);
+        parameters.Add("time", FadeTime);
+        parameters.Add("easetype", iTween.EaseType.linear);
+        parameters.Add("onupdate", "SetAlpha");
+        parameters.Add("onupdatetarget", gameObject);
+        iTween.ValueTo(gameObject, parameters);
     }
 
     private void SetAlpha(float alpha) {

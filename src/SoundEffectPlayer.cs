@@ -15,11 +15,16 @@ public class SoundEffectPlayer : MonoBehaviour {
     }
 
     public void FadeOut(float seconds) {
-        iTween.ValueTo(gameObject, new Hashtable {
-            {"from", AudioSource.volume}, {"to", 0f}, {"time", seconds}, {"easetype", iTween.EaseType.linear},
-            {"onupdate", "SetVolume"}, {"onupdatetarget", gameObject},
-            {"oncomplete", "Stop"}, {"oncompletetarget", gameObject}
-        });
+        Hashtable parameters = new Hashtable();
+        parameters.Add("from", AudioSource.volume);
+        parameters.Add("to", 0f);
+        parameters.Add("time", seconds);
+        parameters.Add("easetype", iTween.EaseType.linear);
+        parameters.Add("onupdate", "SetVolume");
+        parameters.Add("onupdatetarget", gameObject);
+        parameters.Add("oncomplete", "Stop");
+        parameters.Add("oncompletetarget", gameObject);
+        iTween.ValueTo(gameObject, parameters);
     }
 
     private void SetVolume(float volume) {

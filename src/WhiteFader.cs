@@ -20,10 +20,14 @@ public class WhiteFader : MonoBehaviour {
     /// </summary>
     public void ShowThenFade() {
         UISprite.alpha = 1f;
-        iTween.ValueTo(gameObject, new Hashtable {
-            {"from", 1f}, {"to", 0f}, {"time", FadeTime}, {"easetype", iTween.EaseType.linear},
-            {"onupdate", "SetAlpha"}, {"onupdatetarget", gameObject}
-        });
+        Hashtable parameters = new Hashtable();
+        parameters.Add("from", 1f);
+        parameters.Add("to", 0f);
+        parameters.Add("time", FadeTime);
+        parameters.Add("easetype", iTween.EaseType.linear);
+        parameters.Add("onupdate", "SetAlpha");
+        parameters.Add("onupdatetarget", gameObject);
+        iTween.ValueTo(gameObject, parameters);
     }
 
     private void SetAlpha(float alpha) {

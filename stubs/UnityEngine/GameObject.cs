@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's GameObject: components, tag, layer, activation, messages and
-// FindWithTag over the active objects of the loaded scene.
+// Stand-in for the Unity engine's GameObject: components, tag, layer, activation, messages (active objects
+// only) and FindWithTag over the active objects of the loaded scene.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -73,6 +73,8 @@ namespace UnityEngine {
     public void SendMessage(string methodName) { SendMessage(methodName, null); }
 
     public void SendMessage(string methodName, object value) {
+      // The engine sends no message to an inactive object.
+      if (!activeInHierarchy) return;
       foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList()) {
         MethodInfo method = Host.Method(behaviour.GetType(), methodName);
         if (method != null) method.Invoke(behaviour, method.GetParameters().Length == 0 ? null : new[] { value });
