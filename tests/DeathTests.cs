@@ -3,52 +3,33 @@ using Xunit;
 
 public class DeathTests : EngineTest {
   int acts;
-  GameObject fly, main;
-  DeathFlyoverAnimator anim;
-  DudeAnimator dude;
+  Transform dude;
+  GameObject mainCamera;
+  Transform flyoverCamera;
+  DeathFlyoverAnimator animator;
 
   public DeathTests() {
-    var d = Add<DudeDeathController>("Dolly");
-    (d.PlayerTransform = d.transform).position = new Vector3(1, 0, 30);
-    d.GameEnder = Add<GameEnder>();
-    d.DudePropeller = Add<DudePropeller>();
-    d.DeathSkidSpeedModifier = new SpeedModifier();
-    d.BloodSpawnAction = d.DeathSoundEffect = Act(() => { });
-    (dude = d.DudeAnimator = Add<DudeAnimator>()).SpriteRenderer = Add<SpriteRenderer>();
-    var c = Add<Character>();
-    c.RunSpritePrefix = "dude_run_"; c.DieSpritePrefix = "dude_die_";
-    c.WinSpritePrefix = "dude_win_"; c.SlowSpritePrefix = "dude_slow_";
-    dude.Initialize(c);
-    main = Add<Camera>("MainCamera").gameObject;
-    (fly = Add<Camera>().gameObject).transform.localPosition = new Vector3(0, 5, -10);
-    fly.SetActive(false);
-    var ui = Add<GameUiTransitioner>("GameUITransitioner");
-    ui.NavigationController = Add<NavigationController>();
-    var w = Add<DeathFlyoverWindowInitializer>();
-    ui.DeathFlyoverWindow = w.gameObject.AddComponent<WindowTransitioner>();
-    w.gameObject.SetActive(false);
-    w.PostAnimationAction = Act(() => acts++);
-    anim = w.DeathFlyoverAnimator = Add<DeathFlyoverAnimator>();
-    w.FlyoverCamera = anim.FlyoverCamera = fly.GetComponent<Camera>();
-    (anim.ScreenFlasher = Add<ScreenFlasher>()).UISprite = Add<UISprite>();
-    anim.CameraObstructionRemover = Add<CameraObstructionRemover>();
-    (anim.ReverseSoundEffectPlayer = Add<SoundEffectPlayer>()).AudioSource = Add<AudioSource>();
+    Load("Game");
+    dude = DudeDeathController.Instance.PlayerTransform;
+    mainCamera = Camera.main.gameObject;
+    var window = GameUiTransitioner.Instance.DeathFlyoverWindow.GetComponent<DeathFlyoverWindowInitializer>();
+    window.PostAnimationAction = Act(() => acts++);
+    flyoverCamera = window.FlyoverCamera.transform;
+    animator = window.DeathFlyoverAnimator;
   }
 
-  static ActionBase Act(System.Action a) { var x = Add<CallbackAction>(); x.Initialize(a); return x; }
-
   [Fact]
-  public void DieThenFlyoverLandsOnPlayerAndActsOnce() {
+  public void DieThenFlyoverLandsBehindDudeAndActsOnce() {
     DudeDeathController.Instance.Die();
     Host.Advance(1.9f);
-    Assert.Equal("dude_die_0", dude.SpriteRenderer.sprite.name);
-    Assert.False(fly.activeSelf);
+    Assert.Equal("dude_die_0", dude.GetComponent<SpriteRenderer>().sprite.name);
+    Assert.False(flyoverCamera.gameObject.activeSelf);
     Host.Advance(0.2f);
-    Assert.True(fly.activeSelf);
-    Assert.False(main.activeSelf);
+    Assert.True(flyoverCamera.gameObject.activeSelf);
+    Assert.False(mainCamera.activeSelf);
     Assert.Equal(0, acts);
     Host.Advance(3.5f);
-    Assert.Equal(new Vector3(1, 5, 20), fly.transform.position);
+    Assert.Equal(dude.position + new Vector3(0, 3, -6), flyoverCamera.position);
     Assert.Equal(1, acts);
   }
 
@@ -56,10 +37,10 @@ public class DeathTests : EngineTest {
   public void SkipLandsAndActsAtOnceNotAgain() {
     DudeDeathController.Instance.Die();
     Host.Advance(2.5f);
-    anim.Skip();
+    animator.Skip();
     Assert.Equal(1, acts);
+    Assert.Equal(dude.position + new Vector3(0, 3, -6), flyoverCamera.position);
     Host.Advance(4);
     Assert.Equal(1, acts);
-    Assert.Equal(new Vector3(1, 5, 20), fly.transform.position);
   }
 }

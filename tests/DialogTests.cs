@@ -3,18 +3,21 @@ using Xunit;
 public class DialogTests : EngineTest {
   [Fact]
   public void DisplayThenDismiss() {
-    var w = Add<WindowTransitioner>();
-    w.gameObject.SetActive(false);
-    var i = w.gameObject.AddComponent<DialogWindowInitializer>();
-    i.UILabel = w.gameObject.AddComponent<UILabel>();
-    var d = Add<DialogDisplayer>("DialogDisplayer");
-    d.WindowTransitioner = w; d.DialogWindowInitializer = i;
-    var s = Add<DialogDisplayAction>();
-    s.Message = "Hi"; s.Act();
-    Assert.Equal("Hi", i.UILabel.text);
-    Assert.True(w.gameObject.activeSelf);
-    var h = Add<DismissWindowAction>();
-    h.WindowTransitioner = w; h.Act();
-    Assert.False(w.gameObject.activeSelf);
+    var window = Add<WindowTransitioner>();
+    window.gameObject.SetActive(false);
+    var initializer = window.gameObject.AddComponent<DialogWindowInitializer>();
+    initializer.UILabel = window.gameObject.AddComponent<UILabel>();
+    var displayer = Add<DialogDisplayer>("DialogDisplayer");
+    displayer.WindowTransitioner = window;
+    displayer.DialogWindowInitializer = initializer;
+    var display = Add<DialogDisplayAction>();
+    display.Message = "Hi";
+    display.Act();
+    Assert.Equal("Hi", initializer.UILabel.text);
+    Assert.True(window.gameObject.activeSelf);
+    var dismiss = Add<DismissWindowAction>();
+    dismiss.WindowTransitioner = window;
+    dismiss.Act();
+    Assert.False(window.gameObject.activeSelf);
   }
 }

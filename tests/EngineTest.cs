@@ -25,20 +25,51 @@ public abstract class EngineTest : IDisposable {
     }
 
     /// <summary>
+    /// The example's run chosen and its scene of that name loaded and started, as the game does.
+    /// </summary>
+    protected static void Load(string scene) {
+        Scenes.Register();
+        Scenes.ChooseRun();
+        Application.LoadLevel(scene);
+        Host.Frame();
+    }
+
+    /// <summary>
     /// A new scene object (under parent, if given) holding a new T.
     /// </summary>
     protected static T Add<T>(string tag = "Untagged", Component parent = null) where T : Component {
         GameObject gameObject = new GameObject(typeof(T).Name) { tag = tag };
-        if (parent != null) gameObject.transform.parent = parent.transform;
+        if (parent != null) {
+            gameObject.transform.parent = parent.transform;
+        }
         return gameObject.AddComponent<T>();
     }
 
-    protected static Item NewItem(ItemType type, ModifierType modifier, float value,
-                                  ActivationType activation = ActivationType.Passive, GameObject prefab = null) {
+    internal static CallbackAction Act(Action callback) {
+        var action = Add<CallbackAction>();
+        action.Initialize(callback);
+        return action;
+    }
+
+    protected static GameObject Inactive(Component component) {
+        component.gameObject.SetActive(false);
+        return component.gameObject;
+    }
+
+    protected static Character NewCharacter() {
+        var character = Add<Character>();
+        character.RunSpritePrefix = "dude_run_";
+        character.DieSpritePrefix = "dude_die_";
+        character.WinSpritePrefix = "dude_win_";
+        character.SlowSpritePrefix = "dude_slow_";
+        return character;
+    }
+
+    protected static Item NewItem(ItemType type, ModifierType modifier, float value, ActivationType activation = ActivationType.Passive) {
         return new Item {
             Name = type.ToString(), Type = type, UnlockedByDefault = true,
             Manifestations = new List<ItemManifestation> {
-                new ItemManifestation { ModifierType = modifier, ModifierValue = value, ActivationType = activation, Prefab = prefab }
+                new ItemManifestation { ModifierType = modifier, ModifierValue = value, ActivationType = activation }
             }
         };
     }

@@ -2,54 +2,63 @@ using UnityEngine;
 using Xunit;
 
 public class HitTests : EngineTest {
-  DudeEnemyCollisionController dude; GameObject window;
-
-  internal static CallbackAction Act(System.Action a) { var c = Add<CallbackAction>(); c.Initialize(a); return c; }
+  DudeEnemyCollisionController dude;
 
   public HitTests() {
-    Add<CameraShaker>("CameraShaker").GameObjectShaker = Add<GameObjectShaker>();
-    var ui = Add<GameUiTransitioner>("GameUITransitioner"); ui.NavigationController = Add<NavigationController>();
-    window = (ui.DeathFlyoverWindow = Add<WindowTransitioner>()).gameObject; window.SetActive(false);
-    var d = Add<DudeDeathController>("Dolly"); d.GameEnder = Add<GameEnder>();
-    (d.DudeAnimator = Add<DudeAnimator>()).SpriteRenderer = Add<SpriteRenderer>();
-    d.DudePropeller = Add<DudePropeller>();
-    d.DeathSkidSpeedModifier = new SpeedModifier();
-    dude = Add<DudeEnemyCollisionController>(); dude.DudeSuperSizer = Add<DudeSuperSizer>();
-    dude.BloodSpawner = Add<HitPauser>("HitPauser").HitPauseAction =
-      d.BloodSpawnAction = d.DeathSoundEffect = Act(() => { });
+    Load("Game");
+    dude = DudeDeathController.Instance.PlayerTransform.GetComponent<DudeEnemyCollisionController>();
   }
 
-  static Collider On(string l, string t = "") => new GameObject { layer = LayerMask.NameToLayer(l), tag = t }.AddComponent<Collider>();
+  static bool Dead {
+    get { return GameUiTransitioner.Instance.DeathFlyoverWindow.gameObject.activeSelf; }
+  }
 
-  void Hit(string l = "Enemy", string t = "") => dude.SendMessage("OnTriggerEnter", On(l, t));
+  static Collider Touching(string layer, string tag = "Untagged") {
+    var other = new GameObject { layer = LayerMask.NameToLayer(layer), tag = tag };
+    return other.AddComponent<Collider>();
+  }
 
-  void Dead(bool d) => Assert.Equal(d, window.activeSelf);
+  void Hit(string layer = "Enemy", string tag = "Untagged") {
+    dude.SendMessage("OnTriggerEnter", Touching(layer, tag));
+  }
 
-  static void Equip(ModifierType m, float v = 1, ActivationType a = 0) => GameOptions.Equipment.AddItem(NewItem(ItemType.Shield, m, v, a));
+  static void Equip(ModifierType modifier, float value = 1, ActivationType activation = ActivationType.Passive) {
+    GameOptions.Equipment.AddItem(NewItem(ItemType.Shield, modifier, value, activation));
+  }
 
+  /// <summary>
+  /// Shields 1.5 and 0.5 make two; a hit within 0.5 s of a shielded one costs nothing.
+  /// </summary>
   [Fact]
   public void TwoShieldsThenDeath() {
-    Equip(ModifierType.HitAbsorbing, 1.5f); Equip(ModifierType.HitAbsorbing, 0.5f);
+    Equip(ModifierType.HitAbsorbing, 1.5f);
+    Equip(ModifierType.HitAbsorbing, 0.5f);
     dude.Initialize();
-    var seen = "";
-    Events.instance.AddListener<HitAbsorbedEvent>(e => seen += e.AreShieldsDestroyed);
+    var shieldsDestroyed = "";
+    Events.instance.AddListener<HitAbsorbedEvent>(hit => shieldsDestroyed += hit.AreShieldsDestroyed);
     Hit();
-    Host.Advance(0.4f); Hit();
-    Assert.Equal("False", seen);
-    Host.Advance(0.2f); Hit();
-    Assert.Equal("FalseTrue", seen);
-    Dead(false);
-    Host.Advance(0.6f); Hit();
-    Dead(true);
+    Host.Advance(0.4f);
+    Hit();
+    Assert.Equal("False", shieldsDestroyed);
+    Host.Advance(0.2f);
+    Hit();
+    Assert.Equal("FalseTrue", shieldsDestroyed);
+    Assert.False(Dead);
+    Host.Advance(0.6f);
+    Hit();
+    Assert.True(Dead);
   }
 
   [Fact]
-  public void SupersizedShrinks() {
-    var s = dude.DudeSuperSizer; s.IsSuperSized = true;
-    s.transform.localScale = Vector3.up;
-    Hit(); Dead(false);
-    Assert.Equal(Vector3.one, s.transform.localScale);
-    Hit("EnemyProjectile", "Lava"); Dead(true);
+  public void SupersizedShrinksThenDiesInLava() {
+    var superSizer = dude.DudeSuperSizer;
+    superSizer.IsSuperSized = true;
+    superSizer.transform.localScale = Vector3.up;
+    Hit();
+    Assert.False(Dead);
+    Assert.Equal(Vector3.one, superSizer.transform.localScale);
+    Hit("EnemyProjectile", "Lava");
+    Assert.True(Dead);
   }
 
   [Fact]
@@ -57,42 +66,56 @@ public class HitTests : EngineTest {
     Equip(ModifierType.Fireproof);
     dude.Initialize();
     Hit("Default");
-    Hit("Enemy", "Lava"); Dead(false);
-    Hit("Obstacle"); Dead(true);
+    Hit("Enemy", "Lava");
+    Assert.False(Dead);
+    Hit("Obstacle");
+    Assert.True(Dead);
   }
 
   [Fact]
   public void TakeDamageKills() {
     Add<HealthController>("HealthController");
-    HealthController.Instance.TakeDamage(); Dead(true);
+    HealthController.Instance.TakeDamage();
+    Assert.True(Dead);
   }
 
   [Fact]
-  public void IcebergMeltsByFireWeapon() {
-    int n = 0;
-    var i = Add<IcebergPlayerProjectileCollisionController>();
-    i.MeltAction = Act(() => n++);
-    var c = i.Collider = i.gameObject.AddComponent<Collider>();
-    void Shoot(string layer) { i.SendMessage("OnTriggerEnter", On(layer)); Host.Frame(); }
-    Equip(ModifierType.FireWeapon); Shoot("PlayerProjectile");
-    Equip(ModifierType.FireWeapon, 1, ActivationType.Active); Shoot("Enemy");
-    Assert.True(n == 0 && c);
-    Shoot("PlayerProjectile");
-    Assert.False(n != 1 || c);
+  public void IcebergMeltsOnlyByProjectileWithActiveFireWeapon() {
+    int melts = 0;
+    var iceberg = Add<IcebergPlayerProjectileCollisionController>();
+    iceberg.MeltAction = Act(() => melts++);
+    iceberg.Collider = iceberg.gameObject.AddComponent<Collider>();
+    Equip(ModifierType.FireWeapon);
+    iceberg.SendMessage("OnTriggerEnter", Touching("PlayerProjectile"));
+    Equip(ModifierType.FireWeapon, 1, ActivationType.Active);
+    iceberg.SendMessage("OnTriggerEnter", Touching("Enemy"));
+    Host.Frame();
+    Assert.Equal(0, melts);
+    Assert.True(iceberg.Collider);
+    iceberg.SendMessage("OnTriggerEnter", Touching("PlayerProjectile"));
+    Host.Frame();
+    Assert.Equal(1, melts);
+    Assert.False(iceberg.Collider);
   }
 
   [Fact]
   public void GibHitsEnemiesInRadius() {
-    var g = Add<GibEnemiesAction>();
-    g.Radius = 5; g.LayerMask = LayerMask.GetMask("Enemy");
-    Component Enemy(float x, string l = "Enemy") {
-      var e = On(l).gameObject.AddComponent<EnemyCollisionController>();
-      e.transform.position = Vector3.up * x; return e;
-    }
-    Component near = Enemy(4), far = Enemy(-6), other = Enemy(1, "Default");
-    On("Enemy");
-    g.Act(); Host.Frame();
+    var gib = Add<GibEnemiesAction>();
+    gib.Radius = 5;
+    gib.LayerMask = LayerMask.GetMask("Enemy");
+    var near = Enemy(4, "Enemy");
+    var far = Enemy(-6, "Enemy");
+    var other = Enemy(1, "Default");
+    Touching("Enemy");
+    gib.Act();
+    Host.Frame();
     Assert.Equal(1, GameStatistics.EnemiesKilledCount);
     Assert.True(!near && far && other);
+  }
+
+  static EnemyCollisionController Enemy(float height, string layer) {
+    var enemy = Touching(layer).gameObject.AddComponent<EnemyCollisionController>();
+    enemy.transform.position = Vector3.up * height;
+    return enemy;
   }
 }

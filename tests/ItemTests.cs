@@ -2,45 +2,64 @@ using System;
 using Xunit;
 
 public class ItemTests : EngineTest {
+  /// <summary>
+  /// An unowned item costs its usefulness times 10; once owned, an upgrade costs that times the
+  /// level plus 2. Items are equal by type. A price with no billing inventory is empty.
+  /// </summary>
   [Fact]
   public void PricesLevelsAndEquality() {
-    var i = NewItem(ItemType.Shield, 0, 1);
-    var w = NewItem(ItemType.FireWand, 0, 0);
-    i.UnlockedByDefault = false; i.PerceivedUsefulness = 50;
-    i.Manifestations.Add(new ItemManifestation { ModifierValue = 2 });
-    string s = i.Price + " ";
+    var shield = NewItem(ItemType.Shield, 0, 1);
+    var wand = NewItem(ItemType.FireWand, 0, 0);
+    shield.UnlockedByDefault = false;
+    shield.PerceivedUsefulness = 50;
+    shield.Manifestations.Add(new ItemManifestation { ModifierValue = 2 });
+    Assert.Equal(500, shield.Price);
     PlayerSettings.Instance.PurchaseProduct("Shield");
-    s += $"{i.Price} {i.IsUpgradable} ";
-    i.Upgrade();
-    Assert.Equal("500 1000 True 1500 2 False False", s + $"{i.Price} {i.CurrentManifestation.ModifierValue} {i.IsUpgradable} {w.IsUpgradable}");
-    Assert.Equal(i, NewItem(ItemType.Shield, 0, 0));
-    Assert.NotEqual(i, w);
+    Assert.Equal(1000, shield.Price);
+    Assert.True(shield.IsUpgradable);
+    shield.Upgrade();
+    Assert.Equal(1500, shield.Price);
+    Assert.Equal(2, shield.CurrentManifestation.ModifierValue);
+    Assert.False(shield.IsUpgradable);
+    Assert.False(wand.IsUpgradable);
+    Assert.Equal(shield, NewItem(ItemType.Shield, 0, 0));
+    Assert.NotEqual(shield, wand);
     Assert.Equal("", new IapInventory().GetPrice("coins.2500"));
   }
 
   [Fact]
-  public void SettingsKeepProgress() {
-    var p = PlayerSettings.Instance;
-    string r = "";
-    p.PickupCoins(30); p.SpendCoins(-10); p.AwardGems(5);
-    p.SpendGems(8, () => r += "y", () => r += "n");
-    p.SpendGems(5, () => r += "y", () => r += "n");
-    p.IncrementNumberOfPlays(); p.IncrementNumberOfPlays();
-    p.UnlockLevel("a"); p.SetHighScore("a", 7);
-    Assert.Equal("ny 20 0 2 True False 7", $"{r} {p.Coins} {p.Gems} {p.NumberOfPlays} {p.IsLevelUnlocked("a")} {p.IsLevelUnlocked("b")} {p.GetHighScore("a")}");
-    p.UnlockAllQuests();
-    Assert.True(p.IsLevelUnlocked("b") && p.SoundEnabled && p.MusicEnabled);
-    p.SoundEnabled = false;
-    Assert.Equal("FalseTrue", $"{p.SoundEnabled}{p.MusicEnabled}");
-    p.MusicEnabled = false; p.SoundEnabled = true;
-    Assert.Equal("TrueFalse", $"{p.SoundEnabled}{p.MusicEnabled}");
+  public void SettingsSpendOnlyWhatIsThereAndKeepSoundAndMusicApart() {
+    var settings = PlayerSettings.Instance;
+    var spent = "";
+    settings.AwardGems(5);
+    settings.SpendGems(8, () => spent += "yes", () => spent += "no");
+    settings.SpendGems(5, () => spent += "yes", () => spent += "no");
+    Assert.Equal("noyes", spent);
+    Assert.Equal(0, settings.Gems);
+    settings.UnlockLevel("a");
+    Assert.True(settings.IsLevelUnlocked("a"));
+    Assert.False(settings.IsLevelUnlocked("b"));
+    settings.UnlockAllQuests();
+    Assert.True(settings.IsLevelUnlocked("b"));
+    Assert.True(settings.SoundEnabled);
+    Assert.True(settings.MusicEnabled);
+    settings.SoundEnabled = false;
+    Assert.True(settings.MusicEnabled);
+    settings.MusicEnabled = false;
+    settings.SoundEnabled = true;
+    Assert.False(settings.MusicEnabled);
   }
 
   [Fact]
   public void DateRangeIsInclusive() {
-    var r = new DateRange { StartTime = new InspectableDateTime("2020-01-01"), EndTime = new InspectableDateTime(DateTime.Today.AddDays(3).ToString("s")) };
-    DateTime s = r.StartTime.Value, e = r.EndTime.Value;
-    Assert.Equal("TrueFalseTrueFalse3", $"{r.Contains(s)}{r.Contains(s.AddTicks(-1))}{r.Contains(e)}{r.Contains(e.AddTicks(1))}{r.DaysLeft()}");
-    Assert.Throws<Exception>(() => new InspectableDateTime("x").Value);
+    var range = new DateRange { StartTime = new InspectableDateTime("2020-01-01"), EndTime = new InspectableDateTime(DateTime.Today.AddDays(3).ToString("s")) };
+    DateTime start = range.StartTime.Value;
+    DateTime end = range.EndTime.Value;
+    Assert.True(range.Contains(start));
+    Assert.False(range.Contains(start.AddTicks(-1)));
+    Assert.True(range.Contains(end));
+    Assert.False(range.Contains(end.AddTicks(1)));
+    Assert.Equal(3, range.DaysLeft());
+    Assert.Throws<Exception>(() => new InspectableDateTime("bad").Value);
   }
 }

@@ -3,76 +3,79 @@ using Xunit;
 
 public class SmallPartsTests : EngineTest {
   [Fact]
-  public void CubeAndColorChangers() {
+  public void CubeTakesMaterialAndColorTintsOnlyItsOwnInstance() {
     var cube = Add<CubeActivator>();
-    GameObject o = cube.gameObject;
-    var r = new[] { o.AddComponent<Renderer>() };
-    (cube.MaterialChanger = o.AddComponent<MaterialChanger>()).Renderers = r;
-    var m = new Material("m");
+    var renderers = new[] { cube.gameObject.AddComponent<Renderer>() };
+    cube.MaterialChanger = cube.gameObject.AddComponent<MaterialChanger>();
+    cube.MaterialChanger.Renderers = renderers;
+    var material = new Material("m");
     cube.Deactivate();
-    Assert.False(o.activeSelf);
-    cube.Activate(m);
-    Assert.True(o.activeSelf);
-    Assert.Same(m, r[0].sharedMaterial);
-    o.AddComponent<ColorChanger>().Renderers = r;
-    o.SendMessage("ChangeColor", Color.clear);
-    Assert.Equal(Color.clear, r[0].material.GetColor("_TintColor"));
-    Assert.Equal(Color.white, m.GetColor("_TintColor"));
+    Assert.False(cube.gameObject.activeSelf);
+    cube.Activate(material);
+    Assert.True(cube.gameObject.activeSelf);
+    Assert.Same(material, renderers[0].sharedMaterial);
+    cube.gameObject.AddComponent<ColorChanger>().Renderers = renderers;
+    cube.SendMessage("ChangeColor", Color.clear);
+    Assert.Equal(Color.clear, renderers[0].material.GetColor("_TintColor"));
+    Assert.Equal(Color.white, material.GetColor("_TintColor"));
   }
 
   [Theory, InlineData(true), InlineData(false)]
   public void OverridesDisableElseDestroy(bool overrides) {
     GameOptions.GameRules.CurrentLevel.HasItemOverrides = overrides;
-    var c = Add<HasItemOverridesConditionalAction>();
-    var d = c.gameObject.AddComponent<DisableObjectAction>();
-    var x = c.gameObject.AddComponent<DestroyAction>();
-    GameObject a = d.Target = new GameObject(), b = x.Target = new GameObject();
-    c.TrueAction = d;
-    c.FalseAction = x;
-    c.Act();
-    Assert.Equal(overrides, !a.activeSelf);
-    Assert.True(b);
+    var conditional = Add<HasItemOverridesConditionalAction>();
+    var disable = conditional.gameObject.AddComponent<DisableObjectAction>();
+    var destroy = conditional.gameObject.AddComponent<DestroyAction>();
+    var disabled = disable.Target = new GameObject();
+    var destroyed = destroy.Target = new GameObject();
+    conditional.TrueAction = disable;
+    conditional.FalseAction = destroy;
+    conditional.Act();
+    Assert.Equal(overrides, !disabled.activeSelf);
+    Assert.True(destroyed);
     Host.Frame();
-    Assert.Equal(overrides, (bool)b);
-    Assert.True(a);
+    Assert.Equal(overrides, (bool)destroyed);
+    Assert.True(disabled);
   }
 
   [Fact]
   public void RepeatNextMessageTillDisabled() {
-    var seq = Add<TutorialMessageSequencer>("TutorialMessageSequencer");
-    var label = seq.Label = seq.gameObject.AddComponent<UILabel>();
-    seq.Messages = new[] { "a", "b" };
-    var r = Add<InfiniteRepeatAction>();
-    r.target = r.gameObject.AddComponent<DisplayNextTutorialMessageAction>();
-    r.Act();
-    Assert.Equal("a", label.text);
+    var sequencer = Add<TutorialMessageSequencer>("TutorialMessageSequencer");
+    var label = sequencer.Label = sequencer.gameObject.AddComponent<UILabel>();
+    sequencer.Messages = new[] { "first", "second" };
+    var repeat = Add<InfiniteRepeatAction>();
+    repeat.target = repeat.gameObject.AddComponent<DisplayNextTutorialMessageAction>();
+    repeat.Act();
+    Assert.Equal("first", label.text);
     Host.Advance(0.25f);
-    Assert.Equal("b", label.text);
-    r.gameObject.SetActive(false);
+    Assert.Equal("second", label.text);
+    repeat.gameObject.SetActive(false);
     Host.Advance(1);
+    Assert.Equal("second", label.text);
   }
 
   [Fact]
   public void VelocityAddsPlayerSpeed() {
     Add<DudePropeller>("DudePropeller").MaxSpeed = 10;
     Host.Frame();
-    var v = Add<Rigidbody>().gameObject.AddComponent<InitialRigidbodyVelocity>();
-    v.MinVelocity = v.MaxVelocity = new Vector3(1, 2, 3);
+    var velocity = Add<Rigidbody>().gameObject.AddComponent<InitialRigidbodyVelocity>();
+    velocity.MinVelocity = velocity.MaxVelocity = new Vector3(1, 2, 3);
     Host.Frame();
-    Assert.Equal(new Vector3(1, 2, 13), v.rigidbody.velocity);
+    Assert.Equal(new Vector3(1, 2, 13), velocity.rigidbody.velocity);
   }
 
   [Fact]
-  public void InstructionsFadeInOutGo() {
-    var f = Add<LabelFader>();
-    (f.UILabel = f.gameObject.AddComponent<UILabel>()).alpha = 0;
-    f.gameObject.AddComponent<InstructionsDisplayer>().LabelFader = f;
+  public void InstructionsFadeInOutThenGo() {
+    var fader = Add<LabelFader>();
+    fader.UILabel = fader.gameObject.AddComponent<UILabel>();
+    fader.UILabel.alpha = 0;
+    fader.gameObject.AddComponent<InstructionsDisplayer>().LabelFader = fader;
     Host.Advance(1.9f);
-    Assert.Equal(1, f.UILabel.alpha);
+    Assert.Equal(1, fader.UILabel.alpha);
     Host.Advance(1.5f);
-    Assert.Equal(0, f.UILabel.alpha);
-    Assert.True(f);
+    Assert.Equal(0, fader.UILabel.alpha);
+    Assert.True(fader);
     Host.Advance(0.7f);
-    Assert.False(f);
+    Assert.False(fader);
   }
 }

@@ -2,41 +2,47 @@ using UnityEngine;
 using Xunit;
 
 public class SoundTests : EngineTest {
-  internal static AudioSource Player(out SoundEffectPlayer p) {
-    p = Add<SoundEffectPlayer>();
-    return p.AudioSource = p.gameObject.AddComponent<AudioSource>();
+  internal static AudioSource Player(out SoundEffectPlayer player) {
+    player = Add<SoundEffectPlayer>();
+    return player.AudioSource = player.gameObject.AddComponent<AudioSource>();
   }
 
   [Theory, InlineData(true), InlineData(false)]
-  public void PlayNameOnlyWithSound(bool on) {
-    PlayerSettings.Instance.SoundEnabled = on;
-    AudioSource a = Add<AudioSource>(), b = Add<AudioSource>();
-    var g = Add<GlobalAudioRepository>("GlobalAudioRepository");
-    g.CompositeAudioSources = new[] { new CompositeAudioSource { Name = "ab", AudioSources = new[] { a, b } } };
-    GlobalAudioRepository.Instance.Play("ab");
-    Assert.Equal(on, a.isPlaying ^ b.isPlaying);
-    Assert.ThrowsAny<System.Exception>(() => g.Play("x"));
+  public void PlayNameOnlyWithSoundElseThrowIfUnknown(bool soundOn) {
+    PlayerSettings.Instance.SoundEnabled = soundOn;
+    var first = Add<AudioSource>();
+    var second = Add<AudioSource>();
+    var repository = Add<GlobalAudioRepository>("GlobalAudioRepository");
+    repository.CompositeAudioSources = new[] { new CompositeAudioSource { Name = "hit", AudioSources = new[] { first, second } } };
+    GlobalAudioRepository.Instance.Play("hit");
+    Assert.Equal(soundOn, first.isPlaying ^ second.isPlaying);
+    Assert.ThrowsAny<System.Exception>(() => repository.Play("miss"));
   }
 
   [Theory, InlineData(true), InlineData(false)]
-  public void MusicOnlyWithMusicOn(bool on) {
-    PlayerSettings.Instance.MusicEnabled = on;
-    var s = (Add<InitialMusicPlayer>().MusicPlayer = Add<MusicPlayer>()).AudioSource = Add<AudioSource>();
+  public void MusicOnlyWithMusicOn(bool musicOn) {
+    PlayerSettings.Instance.MusicEnabled = musicOn;
+    var music = Add<InitialMusicPlayer>().MusicPlayer = Add<MusicPlayer>();
+    music.AudioSource = Add<AudioSource>();
     Host.Frame();
-    Assert.Equal(on, s.isPlaying);
+    Assert.Equal(musicOn, music.AudioSource.isPlaying);
   }
 
   [Theory, InlineData(false, true), InlineData(true, true), InlineData(false, false)]
-  public void LowHitAfterDelay(bool stop, bool on) {
-    PlayerSettings.Instance.SoundEnabled = on;
-    var d = Add<DeathFlyoverSoundEffectPlayer>();
-    AudioSource rev = Player(out d.ReversePlayer), low = Player(out d.LowHitPlayer);
-    d.Play();
+  public void LowHitAfterDelayUnlessStoppedOrMuted(bool stop, bool soundOn) {
+    PlayerSettings.Instance.SoundEnabled = soundOn;
+    var flyover = Add<DeathFlyoverSoundEffectPlayer>();
+    var reverse = Player(out flyover.ReversePlayer);
+    var lowHit = Player(out flyover.LowHitPlayer);
+    flyover.Play();
     Host.Advance(3.4f);
-    Assert.False(low.isPlaying || rev.isPlaying != on);
-    if (stop) d.Stop();
+    Assert.Equal(soundOn, reverse.isPlaying);
+    Assert.False(lowHit.isPlaying);
+    if (stop) {
+      flyover.Stop();
+    }
     Host.Advance(0.2f);
-    Assert.Equal(on && !stop, low.isPlaying);
-    Assert.Equal(low.isPlaying, rev.isPlaying);
+    Assert.Equal(soundOn && !stop, lowHit.isPlaying);
+    Assert.Equal(lowHit.isPlaying, reverse.isPlaying);
   }
 }

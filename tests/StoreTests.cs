@@ -4,66 +4,111 @@ using UnityEngine;
 using Xunit;
 
 public class StoreTests : EngineTest {
-  Transform list; InventorySlotRenderer slot; WindowTransitioner inventoryWindow, detailsWindow; NavigationController navigation; InventoryWindowInitializer inventory;
+  Transform list;
+  InventorySlotRenderer slot;
+  WindowTransitioner inventoryWindow;
+  WindowTransitioner detailsWindow;
+  NavigationController navigation;
+  InventoryWindowInitializer inventory;
 
-  static UILabel NewLabel(GameObject g) => g.AddComponent<UILabel>();
-  static T With<T>(GameObject g) where T : Component => g.AddComponent<T>();
-  static string Labels(Component c) => string.Concat(c.gameObject.GetComponents<UILabel>().Select(l => l.text));
-  static string Text(Transform t) => string.Join(" ", t.Cast<Transform>().Select(c => c.name + c.localPosition.y + Labels(c) + c.GetComponent<UISprite>()?.spriteName));
-  string Shown() => slot.IconSprite.spriteName + string.Concat(new[] { 2, 4 }.SelectMany(i => list.GetChild(i).Cast<Transform>()).Select(c => c.gameObject.activeSelf ? 1 : 0));
-  static GameObject State(GameObject p) { var g = new GameObject(); g.transform.parent = p.transform; g.SetActive(false); return g; }
+  static string Labels(Component component) {
+    return string.Concat(component.gameObject.GetComponents<UILabel>().Select(label => label.text));
+  }
+
+  string ListText() {
+    return string.Join(" ", list.Cast<Transform>().Select(row => row.name + row.localPosition.y + Labels(row) + row.GetComponent<UISprite>()?.spriteName));
+  }
+
+  /// <summary>
+  /// The slot's icon, then which of the may-equip, equipped and cannot-equip states each item row shows.
+  /// </summary>
+  string Shown() {
+    var states = new[] { 2, 4 }.SelectMany(row => list.GetChild(row).Cast<Transform>());
+    return slot.IconSprite.spriteName + string.Concat(states.Select(state => state.gameObject.activeSelf ? 1 : 0));
+  }
+
+  static GameObject State(GameObject row) {
+    var state = new GameObject();
+    state.transform.parent = row.transform;
+    state.SetActive(false);
+    return state;
+  }
 
   void Build(params Item[] items) {
-    var billing = new Inventory(); billing.AddSkuDetails(new SkuDetails { Sku = "coins.2500", Price = "$1" });
+    var billing = new Inventory();
+    billing.AddSkuDetails(new SkuDetails { Sku = "coins.2500", Price = "$1" });
     IapInventory.Instance.UpdateInventory(billing);
     Add<ItemRepository>("ItemRepository").Items = items;
     var header = Host.Prefab("H");
-    With<ItemCategoryHeaderInitializer>(header).UILabel = NewLabel(header);
+    header.AddComponent<ItemCategoryHeaderInitializer>().UILabel = header.AddComponent<UILabel>();
     Add<PrefabRepository>("PrefabRepository").CategoryHeaderPrefab = header;
     var row = Host.Prefab("R");
-    var r = With<InventoryRowInitializer>(row);
-    r.NameLabel = NewLabel(row);
-    (r.MiniLevelIndicatorRefresher = With<MiniLevelIndicatorRefresher>(row)).UILabel = NewLabel(row);
-    r.IconSprite = With<UISprite>(row); r.DetailsCallbackAction = With<CallbackAction>(row);
-    r.ToggleInventoryItemActions = new[] { With<ToggleInventoryItemAction>(row) };
-    var b = r.InventoryItemButtonRefresher = With<InventoryItemButtonRefresher>(row);
-    b.MayEquipState = State(row); b.AlreadyEquippedState = State(row); b.CannotEquipState = State(row);
-    var buy = Host.Prefab("B");
-    var c = With<CoinBundleRowInitializer>(buy);
-    c.AmountLabel = NewLabel(buy); c.PriceLabel = NewLabel(buy);
+    var rowInitializer = row.AddComponent<InventoryRowInitializer>();
+    rowInitializer.NameLabel = row.AddComponent<UILabel>();
+    rowInitializer.MiniLevelIndicatorRefresher = row.AddComponent<MiniLevelIndicatorRefresher>();
+    rowInitializer.MiniLevelIndicatorRefresher.UILabel = row.AddComponent<UILabel>();
+    rowInitializer.IconSprite = row.AddComponent<UISprite>();
+    rowInitializer.DetailsCallbackAction = row.AddComponent<CallbackAction>();
+    rowInitializer.ToggleInventoryItemActions = new[] { row.AddComponent<ToggleInventoryItemAction>() };
+    var buttons = rowInitializer.InventoryItemButtonRefresher = row.AddComponent<InventoryItemButtonRefresher>();
+    buttons.MayEquipState = State(row);
+    buttons.AlreadyEquippedState = State(row);
+    buttons.CannotEquipState = State(row);
+    var coinsRow = Host.Prefab("B");
+    var coins = coinsRow.AddComponent<CoinBundleRowInitializer>();
+    coins.AmountLabel = coinsRow.AddComponent<UILabel>();
+    coins.PriceLabel = coinsRow.AddComponent<UILabel>();
     navigation = Add<NavigationController>();
-    var d = (detailsWindow = Add<WindowTransitioner>()).gameObject;
-    var levels = With<ItemLevelsDisplayController>(d);
-    (levels.MiniLevelIndicatorRefresher = With<MiniLevelIndicatorRefresher>(d)).UILabel = NewLabel(d);
-    (levels.MiniLevelDescriptionRefresher = With<MiniLevelDescriptionRefresher>(d)).UILabel = NewLabel(d);
-    var t = Add<TransitionToDetailsAction>();
-    t.ItemLevelsDisplayController = levels; t.NavigationController = navigation; t.DetailsWindow = detailsWindow;
+    detailsWindow = Add<WindowTransitioner>();
+    var details = detailsWindow.gameObject;
+    var levels = details.AddComponent<ItemLevelsDisplayController>();
+    levels.MiniLevelIndicatorRefresher = details.AddComponent<MiniLevelIndicatorRefresher>();
+    levels.MiniLevelIndicatorRefresher.UILabel = details.AddComponent<UILabel>();
+    levels.MiniLevelDescriptionRefresher = details.AddComponent<MiniLevelDescriptionRefresher>();
+    levels.MiniLevelDescriptionRefresher.UILabel = details.AddComponent<UILabel>();
+    var toDetails = Add<TransitionToDetailsAction>();
+    toDetails.ItemLevelsDisplayController = levels;
+    toDetails.NavigationController = navigation;
+    toDetails.DetailsWindow = detailsWindow;
     var spawner = Add<InventoryListSpawner>();
-    spawner.InventorySelectionItemPrefab = row; spawner.BuyCoinsRowPrefab = buy; spawner.TransitionToDetailsAction = t;
-    spawner.AdRemovalRowPrefab = Host.Prefab("A"); spawner.NoItemsForSaleLabelPrefab = Host.Prefab("N"); spawner.SpawnBuyCoins = true;
-    inventory = With<InventoryWindowInitializer>((inventoryWindow = Add<WindowTransitioner>()).gameObject);
-    inventory.InventoryListSpawner = spawner; inventory.Hint = new GameObject();
-    list = spawner.ItemsContainer = (inventory.UIScrollView = Add<UIScrollView>()).transform;
-    var s = (slot = Add<InventorySlotRenderer>()).gameObject;
-    (slot.ButtonTrigger = With<ButtonTrigger>(s)).Action = slot.DeselectInventoryItemAction = With<DeselectInventoryItemAction>(s);
-    slot.IconSprite = With<UISprite>(s);
-    (inventory.InventorySelectedEquipmentRenderer = Add<InventorySelectedEquipmentRenderer>()).InventorySlotRenderers = new[] { slot };
+    spawner.InventorySelectionItemPrefab = row;
+    spawner.BuyCoinsRowPrefab = coinsRow;
+    spawner.TransitionToDetailsAction = toDetails;
+    spawner.AdRemovalRowPrefab = Host.Prefab("A");
+    spawner.NoItemsForSaleLabelPrefab = Host.Prefab("N");
+    spawner.SpawnBuyCoins = true;
+    inventoryWindow = Add<WindowTransitioner>();
+    inventory = inventoryWindow.gameObject.AddComponent<InventoryWindowInitializer>();
+    inventory.InventoryListSpawner = spawner;
+    inventory.Hint = new GameObject();
+    inventory.UIScrollView = Add<UIScrollView>();
+    list = spawner.ItemsContainer = inventory.UIScrollView.transform;
+    slot = Add<InventorySlotRenderer>();
+    slot.ButtonTrigger = slot.gameObject.AddComponent<ButtonTrigger>();
+    slot.ButtonTrigger.Action = slot.DeselectInventoryItemAction = slot.gameObject.AddComponent<DeselectInventoryItemAction>();
+    slot.IconSprite = slot.gameObject.AddComponent<UISprite>();
+    inventory.InventorySelectedEquipmentRenderer = Add<InventorySelectedEquipmentRenderer>();
+    inventory.InventorySelectedEquipmentRenderer.InventorySlotRenderers = new[] { slot };
     navigation.Initialize(inventoryWindow);
     Host.Frame();
   }
 
   [Fact]
   public void StoreListsAndEquips() {
-    var a = NewItem(ItemType.CoinVacuum, 0, 1);
-    a.Manifestations[0].IconSpriteName = a.Description = "i";
-    a.Manifestations.Add(new ItemManifestation());
-    var b = NewItem(ItemType.Shield, 0, 1);
-    b.UnlockedByDefault = false; b.Category = ItemCategory.Weapons; b.Manifestations[0].IconSpriteName = "j";
+    var vacuum = NewItem(ItemType.CoinVacuum, 0, 1);
+    vacuum.Manifestations[0].IconSpriteName = vacuum.Description = "i";
+    vacuum.Manifestations.Add(new ItemManifestation());
+    var shield = NewItem(ItemType.Shield, 0, 1);
+    shield.UnlockedByDefault = false;
+    shield.Category = ItemCategory.Weapons;
+    shield.Manifestations[0].IconSpriteName = "j";
     var equipment = GameOptions.Equipment;
-    equipment.Items.AddRange(new[] { b, a });
-    Build(b, a);
-    Assert.Equal("True B0 H-128Gear R-192CoinVacuum1/2i H-320Weapons R-384Shield1/1j H-512Purchases B-5762500$1 B-70410000 A-832", inventory.Hint.activeSelf + " " + Text(list));
-    Transform ownedRow = list.GetChild(2), unownedRow = list.GetChild(4);
+    equipment.Items.AddRange(new[] { shield, vacuum });
+    Build(shield, vacuum);
+    Assert.True(inventory.Hint.activeSelf);
+    Assert.Equal("B0 H-128Gear R-192CoinVacuum1/2i H-320Weapons R-384Shield1/1j H-512Purchases B-5762500$1 B-70410000 A-832", ListText());
+    Transform ownedRow = list.GetChild(2);
+    Transform unownedRow = list.GetChild(4);
     Assert.Equal("i010100", Shown());
     slot.gameObject.SendMessage("OnClick");
     var toggle = unownedRow.GetComponent<ToggleInventoryItemAction>();
@@ -71,11 +116,14 @@ public class StoreTests : EngineTest {
     Assert.Equal("j100010", Shown());
     toggle.Act();
     Assert.Empty(equipment.Items);
-    equipment.AddItem(b); equipment.AddItem(b); equipment.AddItem(b);
+    equipment.AddItem(shield);
+    equipment.AddItem(shield);
+    equipment.AddItem(shield);
     ownedRow.GetComponent<ToggleInventoryItemAction>().Act();
     Assert.Equal("j001010", Shown());
     ownedRow.GetComponent<CallbackAction>().Act();
-    Assert.Equal("False1/2i", inventory.gameObject.activeSelf + Labels(detailsWindow));
+    Assert.False(inventory.gameObject.activeSelf);
+    Assert.Equal("1/2i", Labels(detailsWindow));
     navigation.Initialize(inventoryWindow);
     Assert.False(inventory.Hint.activeSelf);
   }
@@ -84,6 +132,6 @@ public class StoreTests : EngineTest {
   public void EmptyStoreWithoutAds() {
     PlayerSettings.Instance.IsAdsDisabled = true;
     Build();
-    Assert.Equal("B0 N-128 H-256Purchases B-3202500$1 B-44810000", Text(list));
+    Assert.Equal("B0 N-128 H-256Purchases B-3202500$1 B-44810000", ListText());
   }
 }

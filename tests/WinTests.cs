@@ -1,92 +1,94 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using S = GameStatistics;
 
 public class WinTests : EngineTest {
-  static ActionBase Act(System.Action a = null) { var x = Add<CallbackAction>(); x.Initialize(a ?? (() => { })); return x; }
-
-  static GameObject Off(Component c) {
-    c.gameObject.SetActive(false);
-    return c.gameObject;
-  }
-
-  [Theory]
-  [InlineData(false, 50, 80)]
-  [InlineData(true, 90, 90)]
-  public void AscendPaysWinsShowsSuccessRecordsCompletes(bool again, int oldHigh, int high) {
-    var ps = PlayerSettings.Instance;
-    if (again) ps.CompleteLevel("1-1");
+  [Theory, InlineData(false, 50, 80), InlineData(true, 90, 90)]
+  public void AscendPaysShowsSuccessRecordsCompletes(bool again, int oldHighScore, int highScore) {
+    var settings = PlayerSettings.Instance;
+    if (again) {
+      settings.CompleteLevel("1-1");
+    }
     GameOptions.GameRules.CurrentLevel.IsTutorial = again;
-    ps.SetHighScore("1-1", oldHigh);
-    S.CoinsCollected = 40;
-    var a = Add<DudeAscensionController>("Dolly");
-    a.PlayerAscensionEffect = Add<ParticleSystem>();
-    a.GameEnder = Add<GameEnder>();
-    (a.SoundEffectPlayer = Add<SoundEffectPlayer>()).AudioSource = Add<AudioSource>();
-    a.DudeAccelerationAction = Act();
-    a.DudeShadow = new GameObject();
-    (a.DudeAnimator = Add<DudeAnimator>()).SpriteRenderer = Add<SpriteRenderer>();
+    settings.SetHighScore("1-1", oldHighScore);
+    GameStatistics.CoinsCollected = 40;
+    var ascension = Add<DudeAscensionController>("Dolly");
+    ascension.PlayerAscensionEffect = Add<ParticleSystem>();
+    ascension.GameEnder = Add<GameEnder>();
+    SoundTests.Player(out ascension.SoundEffectPlayer);
+    ascension.DudeAccelerationAction = Act(() => { });
+    ascension.DudeShadow = new GameObject();
+    ascension.DudeAnimator = Add<DudeAnimator>();
+    ascension.DudeAnimator.SpriteRenderer = Add<SpriteRenderer>();
     Add<WhiteFader>("WhiteFader").UISprite = Add<UISprite>();
     Add<WorldDisabler>("WorldDisabler").Targets = new GameObject[0];
-    var ui = Add<GameUiTransitioner>("GameUITransitioner");
-    ui.NavigationController = Add<NavigationController>();
-    var w = Add<GameSuccessWindowInitializer>();
-    ui.PreSuccessWindow = w.gameObject.AddComponent<WindowTransitioner>();
+    var transitioner = Add<GameUiTransitioner>("GameUITransitioner");
+    transitioner.NavigationController = Add<NavigationController>();
+    var success = Add<GameSuccessWindowInitializer>();
+    transitioner.PreSuccessWindow = success.gameObject.AddComponent<WindowTransitioner>();
     bool? monk = null;
-    w.MonkAnimationAction = Act(() => monk = true);
-    w.TutorialAnimationAction = Act(() => monk = false);
-    var stats = Off((w.NavigationController = Add<NavigationController>()).StartingWindow = Add<WindowTransitioner>());
+    success.MonkAnimationAction = Act(() => monk = true);
+    success.TutorialAnimationAction = Act(() => monk = false);
+    success.NavigationController = Add<NavigationController>();
+    success.NavigationController.StartingWindow = Add<WindowTransitioner>();
+    var stats = Inactive(success.NavigationController.StartingWindow);
     DudeAscensionController.Instance.Ascend();
-    Assert.Equal(40, ps.Coins);
-    Assert.Equal(80, S.CoinsCollected);
-    Assert.Equal("Foreground", a.DudeAnimator.SpriteRenderer.sortingLayerName);
+    Assert.Equal(40, settings.Coins);
+    Assert.Equal(80, GameStatistics.CoinsCollected);
+    Assert.Equal("Foreground", ascension.DudeAnimator.SpriteRenderer.sortingLayerName);
     Assert.True(stats.activeSelf);
     Assert.Equal(!again, monk);
-    Assert.Equal(high, ps.GetHighScore("1-1"));
-    Assert.True(ps.HasCompletedLevel("1-1"));
-    Assert.Equal(!again, S.FirstCompletion);
+    Assert.Equal(highScore, settings.GetHighScore("1-1"));
+    Assert.True(settings.HasCompletedLevel("1-1"));
+    Assert.Equal(!again, GameStatistics.FirstCompletion);
   }
 
   [Fact]
   public void StatsCountThenNextWindowAfter3s() {
-    S.CoinsCollected = 6;
-    S.EnemiesKilledCount = 3;
-    var w = Add<GameSuccessStatsWindowInitializer>();
-    var b = new CountBounceAnimation[3];
+    GameStatistics.CoinsCollected = 6;
+    GameStatistics.EnemiesKilledCount = 3;
+    var stats = Add<GameSuccessStatsWindowInitializer>();
+    var bounces = new CountBounceAnimation[3];
     for (int i = 0; i < 3; i++) {
-      (b[i] = Add<CountBounceAnimation>()).MovementAction = Act();
-      (b[i].CountAction = Add<CountAction>()).UILabel = Add<UILabel>();
+      bounces[i] = Add<CountBounceAnimation>();
+      bounces[i].MovementAction = Act(() => { });
+      bounces[i].CountAction = Add<CountAction>();
+      bounces[i].CountAction.UILabel = Add<UILabel>();
     }
-    w.ScoreBounceAnimation = b[0]; w.CoinsBounceAnimation = b[1]; w.KillsBounceAnimation = b[2];
-    var next = w.NextWindowAction = Add<PushWindowAction>();
+    stats.ScoreBounceAnimation = bounces[0];
+    stats.CoinsBounceAnimation = bounces[1];
+    stats.KillsBounceAnimation = bounces[2];
+    var next = stats.NextWindowAction = Add<PushWindowAction>();
     next.NavigationController = Add<NavigationController>();
-    var win = Off(next.Window = Add<WindowTransitioner>());
-    w.Initialize();
+    next.Window = Add<WindowTransitioner>();
+    var nextWindow = Inactive(next.Window);
+    stats.Initialize();
     Host.Advance(2.9f);
-    Assert.Equal(new[] { "9", "6", "3" }, b.Select(x => x.CountAction.UILabel.text));
-    Assert.False(win.activeSelf);
+    Assert.Equal(new[] { "9", "6", "3" }, bounces.Select(bounce => bounce.CountAction.UILabel.text));
+    Assert.False(nextWindow.activeSelf);
     Host.Advance(0.2f);
-    Assert.True(win.activeSelf);
+    Assert.True(nextWindow.activeSelf);
   }
 
   [Theory]
   [InlineData(true, true, 50, 2, true)]
   [InlineData(true, false, 9, 0, false)]
   [InlineData(false, true, 100, 3, false)]
-  public void StarsContinueToDungeonButtonsAfter3s(bool first, bool done, int score, int stars, bool dungeon) {
-    S.FirstCompletion = first;
-    if (done) PlayerSettings.Instance.CompleteLevel("1-1");
-    S.CoinsCollected = score;
+  public void StarsContinueToDungeonButtonsAfter3s(bool first, bool completed, int score, int stars, bool toDungeon) {
+    GameStatistics.FirstCompletion = first;
+    if (completed) {
+      PlayerSettings.Instance.CompleteLevel("1-1");
+    }
+    GameStatistics.CoinsCollected = score;
     var shown = false;
-    var w = Add<GameSuccessStarsWindowInitializer>();
-    w.ButtonsRevealAction = Act(() => shown = true);
-    var s = w.GameSuccessStarsInitializer = Add<GameSuccessStarsInitializer>();
-    s.Stars = new[] { new GameObject(), new GameObject(), new GameObject() };
-    w.GotoHomeAction = Add<GotoHomeAction>();
-    w.Initialize();
-    Assert.Equal(stars, s.Stars.Count(o => o.activeSelf));
-    Assert.Equal(dungeon, w.GotoHomeAction.ReturnToDungeonScreen);
+    var window = Add<GameSuccessStarsWindowInitializer>();
+    window.ButtonsRevealAction = Act(() => shown = true);
+    var starsInitializer = window.GameSuccessStarsInitializer = Add<GameSuccessStarsInitializer>();
+    starsInitializer.Stars = new[] { new GameObject(), new GameObject(), new GameObject() };
+    window.GotoHomeAction = Add<GotoHomeAction>();
+    window.Initialize();
+    Assert.Equal(stars, starsInitializer.Stars.Count(star => star.activeSelf));
+    Assert.Equal(toDungeon, window.GotoHomeAction.ReturnToDungeonScreen);
     Host.Advance(2.9f);
     Assert.False(shown);
     Host.Advance(0.2f);
