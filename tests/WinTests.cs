@@ -48,12 +48,11 @@ public class WinTests : EngineTest {
     GameStatistics.CoinsCollected = 6;
     GameStatistics.EnemiesKilledCount = 3;
     var stats = Add<GameSuccessStatsWindowInitializer>();
-    var bounces = new CountBounceAnimation[3];
-    for (int i = 0; i < 3; i++) {
-      bounces[i] = Add<CountBounceAnimation>();
-      bounces[i].MovementAction = Act(() => { });
-      bounces[i].CountAction = Add<CountAction>();
-      bounces[i].CountAction.UILabel = Add<UILabel>();
+    var bounces = new[] { Add<CountBounceAnimation>(), Add<CountBounceAnimation>(), Add<CountBounceAnimation>() };
+    foreach (var bounce in bounces) {
+      bounce.MovementAction = Act(() => { });
+      bounce.CountAction = Add<CountAction>();
+      bounce.CountAction.UILabel = Add<UILabel>();
     }
     stats.ScoreBounceAnimation = bounces[0];
     stats.CoinsBounceAnimation = bounces[1];
