@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 /// <summary>
 /// The date is stored as a string so the inspector can edit it. It is parsed on every read of
@@ -15,9 +16,9 @@ public class InspectableDateTime {
     public DateTime Value {
         get {
             try {
-                // DateTime.Parse uses the current culture. The month-first strings below depend on
-                // that.
-                return DateTime.Parse(ProxyDate);
+                // Parsed in the invariant culture, so the month-first strings below read the same on
+                // every device.
+                return DateTime.Parse(ProxyDate, CultureInfo.InvariantCulture);
             }
             catch (FormatException e) {
                 throw new Exception("Could not parse date: " + ProxyDate + " " + e);

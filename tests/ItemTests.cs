@@ -61,5 +61,7 @@ public class ItemTests : EngineTest {
     Assert.False(range.Contains(end.AddTicks(1)));
     Assert.Equal(3, range.DaysLeft());
     Assert.Throws<Exception>(() => new InspectableDateTime("bad").Value);
+    System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+    Assert.True(new DateRange().Contains(DateTime.Today));
   }
 }
