@@ -17,7 +17,7 @@ public class ChunkPopulator : MonoBehaviour {
         
         // Cell centres: col 0, 1, 2 give x = -4, 0, 4, and row r gives z = 4r + 2. Every character
         // is passed on, and row length is not limited to three.
-        Vector3 position = transform.TransformPoint((CELL_SIZE * col) + CENTER_OFFSET + HALF_CELL_SIZE, 0e0f, (CELL_SIZE * row) + HALF_CELL_SIZE);
+        Vector3 position = transform.TransformPoint((CELL_SIZE * col) + CENTER_OFFSET + HALF_CELL_SIZE, 0f, (CELL_SIZE * row) + HALF_CELL_SIZE);
         DungeonElementFactory.Create(charInDungeon, position, transform, theme);
       }
     }

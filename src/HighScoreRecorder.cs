@@ -5,7 +5,7 @@ public class HighScoreRecorder {
         string currentLevelName = GameOptions.GameRules.CurrentLevel.Name;
         // The comparison is strict, so a score equal to the stored high score is not rewritten.
         if (ScoreRepository.Score > PlayerSettings.Instance.GetHighScore(currentLevelName)) {
-            PlayerSettings.Instance.SetHighScore(GameOptions.GameRules.CurrentLevel.Name, ScoreRepository.Score);
+            PlayerSettings.Instance.SetHighScore(currentLevelName, ScoreRepository.Score);
         }
     }
 }

@@ -35,8 +35,7 @@ public class InventoryCategoryFactory : AbstractCategoryFactory {
         System.Action detailsCallback = () => {
             transitionToDetailsAction.Initialize(item);
             transitionToDetailsAction.Act();
-            return;
-        } ;
+        };
         inventoryRow.GetComponent<InventoryRowAbstractInitializer>().Initialize(item, detailsCallback);
         return inventoryRow;
     }
