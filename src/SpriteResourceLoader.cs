@@ -6,6 +6,6 @@ public static class SpriteResourceLoader {
     /// The sprites in Resources/Sprites whose name starts with prefix, in name order.
     /// </summary>
     public static Sprite[] LoadAllWithPrefix(string prefix) {
-        return Resources.LoadAll<Sprite>("Sprites").Where(s => s.name.StartsWith(prefix)).OrderBy(s => s.name).ToArray();
+        return Resources.LoadAll<Sprite>("Sprites").Where(sprite => sprite.name.StartsWith(prefix)).OrderBy(sprite => sprite.name).ToArray();
     }
 }
