@@ -14,7 +14,7 @@ public static class Program {
         Application.LoadLevel("Game");
         Host.Frame();
         Transform dude = DudeDeathController.Instance.PlayerTransform;
-        Console.WriteLine("Game scene started, chunk elements at: " + string.Join(" ", All<GameObjectRepooler>().Select(e => e.transform.position)));
+        Console.WriteLine("Game scene started, chunk elements at: " + string.Join(" ", All<GameObjectRepooler>().Select(element => element.transform.position)));
         Console.WriteLine("coin vacuum radius: " + All<CoinVacuumInitializer>()[0].SphereCollider.radius
             + ", shields: " + GameOptions.Equipment.CumulativeModifier(ModifierType.HitAbsorbing));
 
